@@ -402,7 +402,7 @@ public class LocalizationManager : MonoBehaviour
 
 
     /// <summary>
-    /// Index 3, 9 and 29 are never read here; the motion-blur label is not updated.
+    /// Index 3 and 9 are never read here.
     /// </summary>
     private void UpdateLocalizedText(StringListScriptableObject uiStringLIst)
     {
@@ -447,6 +447,7 @@ public class LocalizationManager : MonoBehaviour
         UI_AmbientOcclusionText.text = uiStringLIst.stringTextList[26];
         UI_BloomText.text = uiStringLIst.stringTextList[27];
         UI_VsyncText.text = uiStringLIst.stringTextList[28];
+        UI_MotionBlurText.text = uiStringLIst.stringTextList[29];
         UI_VolumetricText.text = uiStringLIst.stringTextList[30];
 
 

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class DeadRoomControlScript : MonoBehaviour
+{
+    public StringListScriptableObject guideTextScriptableObject;
+}

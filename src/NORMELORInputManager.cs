@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public static class NORMELORInputManager
+{
+    public static float GetMouseScrollAxis()
+    {
+        return Input.GetAxis("Mouse ScrollWheel");
+    }
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class PhoneBehaviour : MonoBehaviour
+{
+    public StringListScriptableObject phoneStringList;
+}
