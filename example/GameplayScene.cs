@@ -75,6 +75,10 @@ public class GameplayScene
         root.SetActive(true);
     }
 
+    /// <summary>The charms that the manager spawned, as its children.</summary>
+    public GameObject[] SpawnedCharms() =>
+        Enumerable.Range(0, charms.transform.childCount).Select(i => charms.transform.GetChild(i).gameObject).ToArray();
+
     GameObject Add(string name, Transform parent = null)
     {
         var gameObject = new GameObject(name);

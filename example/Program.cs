@@ -34,7 +34,7 @@ foreach (var camera in scene.cameras)
 }
 
 Console.WriteLine($"Resume: {scene.localization.UI_Resume.text}; motion blur: {scene.localization.UI_MotionBlurText.text}; phone note: {scene.localization.note_Charms.text}");
-Console.WriteLine("Charms: " + string.Join(" ", Enumerable.Range(0, scene.charms.transform.childCount).Select(i => scene.charms.transform.GetChild(i).position)));
+Console.WriteLine("Charms: " + string.Join(" ", scene.SpawnedCharms().Select(charm => charm.transform.position)));
 
 // The player raises the phone and turns the wheel in three times, then out once.
 scene.zoom.gameObject.SetActive(true);

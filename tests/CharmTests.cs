@@ -5,9 +5,6 @@ using Xunit;
 
 public class CharmTests : SceneTest
 {
-    static GameObject[] Charms(GameplayScene scene) =>
-        Enumerable.Range(0, scene.charms.transform.childCount).Select(i => scene.charms.transform.GetChild(i).gameObject).ToArray();
-
     [Theory]
     [InlineData(3, 3)]
     [InlineData(10, 6)]
@@ -17,7 +14,7 @@ public class CharmTests : SceneTest
         scene.charms.maxCharmToSpawn = maxCharms;
         Scene.Frame();
 
-        var positions = Charms(scene).Select(c => c.transform.position).ToArray();
+        var positions = scene.SpawnedCharms().Select(c => c.transform.position).ToArray();
         var points = scene.charms.charmSpawnPointGroup;
         var used = Enumerable.Range(0, points.childCount).Select(points.GetChild).Where(p => !p.gameObject.activeSelf).Select(p => p.position);
         Assert.Equal(spawned, positions.Distinct().Count());
@@ -30,15 +27,15 @@ public class CharmTests : SceneTest
     {
         var first = new GameplayScene();
         Scene.Frame();
-        Charms(first)[1].SetActive(false);
+        first.SpawnedCharms()[1].SetActive(false);
         first.charms.SaveDataInfo();
-        var saved = Charms(first).Select(c => (c.transform.position, c.activeSelf)).ToArray();
+        var saved = first.SpawnedCharms().Select(c => (c.transform.position, c.activeSelf)).ToArray();
         Scene.Unload();
 
         PlayerPrefs.SetInt(MainMenuScript.GameMode.GameMode.ToString(), (int)MainMenuScript.Mode.CONTINUE_GAME);
         var second = new GameplayScene();
         Scene.Frame();
-        Assert.Equal(saved, Charms(second).Select(c => (c.transform.position, c.activeSelf)));
+        Assert.Equal(saved, second.SpawnedCharms().Select(c => (c.transform.position, c.activeSelf)));
     }
 
     [Fact]
@@ -47,7 +44,7 @@ public class CharmTests : SceneTest
         var scene = new GameplayScene();
         Scene.Frame();
         scene.charms.SaveDataInfo();
-        var charm = Charms(scene)[0];
+        var charm = scene.SpawnedCharms()[0];
         var position = charm.transform.position;
         charm.transform.position = new Vector3(50, 50, 50);
         charm.SetActive(false);
