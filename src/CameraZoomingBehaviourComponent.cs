@@ -20,8 +20,7 @@ public class CameraZoomingBehaviourComponent : MonoBehaviour
 
     private void Awake()
     {
-        // Captured once in Awake, so the lerp step per frame is fixed. At 67 and 1/60 s, that
-        // gives about 1.1, which saturates Lerp, so the FOV snaps almost at once.
+        // Taken again each frame in Update, so the lerp step follows the frame time.
         deltaTime = Time.deltaTime;
     }
 
@@ -48,6 +47,7 @@ public class CameraZoomingBehaviourComponent : MonoBehaviour
 
     private void Update()
     {
+        deltaTime = Time.deltaTime;
         ZoomBehaviourV2();
     }
 

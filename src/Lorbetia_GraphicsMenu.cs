@@ -138,9 +138,7 @@ public class GraphicsConfigure
             }
 
             AmplifyMotionEffect amplifyMotionEffectGameObject = cameraVar.GetComponent<AmplifyMotionEffect>();
-            // Motion blur is only ever turned off here; when the setting is on, the component
-            // keeps its own enabled state.
-            if (!motionBlur && amplifyMotionEffectGameObject != null)
+            if (amplifyMotionEffectGameObject != null)
             {
                 amplifyMotionEffectGameObject.enabled = motionBlur;
             }
@@ -290,7 +288,6 @@ public class GraphicsConfigure
 
                 UnityEngine.Rendering.PostProcessing.MotionBlur mb;
 
-                // Here motion blur is set both ways, unlike the Amplify Motion component above.
                 if (postProcessProfileValue.TryGetSettings(out mb))
                 {
                     mb.enabled.value = motionBlur;
@@ -386,14 +383,17 @@ public class GraphicsConfigure
                         {
                             hxCameraGameObject.enabled = false;
 
-                            // The opaque image effect is turned off only at Off; at the other
-                            // levels its state is left unchanged.
+                            // The opaque image effect goes off with the camera here and comes
+                            // back on with it below.
                             if (opaqueImgValue != null)
                                 opaqueImgValue.enabled = false;
 
                             break;
                         }
                 }
+
+                if (opaqueImgValue != null)
+                    opaqueImgValue.enabled = hxCameraGameObject.enabled;
             }
 
 
@@ -407,24 +407,21 @@ public class GraphicsConfigure
 
 
         // Per-object Amplify Motion components are found across the whole scene, not just on the
-        // cameras, and they are only turned off, never back on.
-        if (!motionBlur)
+        // cameras, and follow the motion blur setting.
+        AmplifyMotionObject[] allAmpMotionObjects = UnityEngine.Object.FindObjectsOfType<AmplifyMotionObject>();
+        int loopCount = allAmpMotionObjects.Length;
+
+        for (int i = 0; i < loopCount; i++)
         {
-            AmplifyMotionObject[] allAmpMotionObjects = UnityEngine.Object.FindObjectsOfType<AmplifyMotionObject>();
-            int loopCount = allAmpMotionObjects.Length;
+            allAmpMotionObjects[i].enabled = motionBlur;
+        }
 
-            for (int i = 0; i < loopCount; i++)
-            {
-                allAmpMotionObjects[i].enabled = false;
-            }
+        AmplifyMotionObjectBase[] allAmpMotionObjectsBase = UnityEngine.Object.FindObjectsOfType<AmplifyMotionObjectBase>();
+        loopCount = allAmpMotionObjectsBase.Length;
 
-            AmplifyMotionObjectBase[] allAmpMotionObjectsBase = UnityEngine.Object.FindObjectsOfType<AmplifyMotionObjectBase>();
-            loopCount = allAmpMotionObjectsBase.Length;
-
-            for (int i = 0; i < loopCount; i++)
-            {
-                allAmpMotionObjectsBase[i].enabled = false;
-            }
+        for (int i = 0; i < loopCount; i++)
+        {
+            allAmpMotionObjectsBase[i].enabled = motionBlur;
         }
     }
 }

@@ -132,9 +132,8 @@ public class LuckyCharmManager : MonoBehaviour
 
         for (var i = charmSpawnPointGroup.childCount; i > 0; i--)
         {
-            // Random.Range with ints excludes the upper bound, so the last remaining item can only
-            // be picked when one item is left. For example, with i = 3 this picks 0 or 1.
-            var ranNum = Random.Range(0, i - 1);
+            // Random.Range with ints excludes the upper bound, so this picks any of the i items left.
+            var ranNum = Random.Range(0, i);
             charmSpawnPosition_List.Add(tempSpawnPoint_List[ranNum]);
 
             //remove chosen position from list

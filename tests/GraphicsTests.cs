@@ -78,6 +78,24 @@ public class GraphicsTests : SceneTest
     }
 
     [Fact]
+    public void EffectsTurnedOffComeBackOnWhenTheSettingsAreReapplied()
+    {
+        PlayerPrefs.SetInt(QualityKeyName.MotionBlur.ToString(), (int)PlayerPrefsConfigure.MenuOnOff.Off);
+        PlayerPrefs.SetInt(QualityKeyName.VolumetricLight.ToString(), (int)VolumetricLightLevel.Off);
+        var scene = new GameplayScene();
+        Scene.Frame();
+
+        PlayerPrefs.SetInt(QualityKeyName.MotionBlur.ToString(), (int)PlayerPrefsConfigure.MenuOnOff.On);
+        PlayerPrefs.SetInt(QualityKeyName.VolumetricLight.ToString(), (int)VolumetricLightLevel.Good);
+        scene.graphics.Apply();
+
+        var camera = scene.cameras[0];
+        Assert.True(camera.GetComponent<AmplifyMotionEffect>().enabled);
+        Assert.True(Object.FindObjectsOfType<AmplifyMotionObject>()[0].enabled && Object.FindObjectsOfType<AmplifyMotionObjectBase>()[0].enabled);
+        Assert.True(camera.GetComponent<HxVolumetricCamera>().enabled && camera.GetComponent<HxVolumetricImageEffectOpaque>().enabled);
+    }
+
+    [Fact]
     public void SetBrightnessChangesOnlyTheExposure()
     {
         var scene = new GameplayScene();
