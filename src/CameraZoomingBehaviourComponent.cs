@@ -16,13 +16,6 @@ public class CameraZoomingBehaviourComponent : MonoBehaviour
 
 
     int currentZoomValue;
-    float deltaTime;
-
-    private void Awake()
-    {
-        // Taken again each frame in Update, so the lerp step follows the frame time.
-        deltaTime = Time.deltaTime;
-    }
 
 
     private void OnEnable()
@@ -47,7 +40,6 @@ public class CameraZoomingBehaviourComponent : MonoBehaviour
 
     private void Update()
     {
-        deltaTime = Time.deltaTime;
         ZoomBehaviourV2();
     }
 
@@ -86,7 +78,7 @@ public class CameraZoomingBehaviourComponent : MonoBehaviour
             }
         }
 
-        targetCamera.fieldOfView = Mathf.Lerp(targetCamera.fieldOfView, FOV_Value[currentZoomValue], fovAdjustSpeed * deltaTime);
+        targetCamera.fieldOfView = Mathf.Lerp(targetCamera.fieldOfView, FOV_Value[currentZoomValue], fovAdjustSpeed * Time.deltaTime);
     }
 
 }

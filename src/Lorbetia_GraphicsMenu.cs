@@ -382,16 +382,11 @@ public class GraphicsConfigure
                     case (int)VolumetricLightLevel.Off:
                         {
                             hxCameraGameObject.enabled = false;
-
-                            // The opaque image effect goes off with the camera here and comes
-                            // back on with it below.
-                            if (opaqueImgValue != null)
-                                opaqueImgValue.enabled = false;
-
                             break;
                         }
                 }
 
+                // The opaque image effect goes on and off with the camera.
                 if (opaqueImgValue != null)
                     opaqueImgValue.enabled = hxCameraGameObject.enabled;
             }

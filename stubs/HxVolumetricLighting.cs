@@ -1,5 +1,5 @@
 // Stand-in for Hx Volumetric Lighting: the camera component with the settings that
-// GraphicsConfigure sets, and the opaque image effect that it turns off.
+// GraphicsConfigure sets, and the opaque image effect that it turns on and off.
 public class HxVolumetricCamera : UnityEngine.MonoBehaviour
 {
     public enum Resolution { Full, Half, Quarter }
