@@ -75,11 +75,11 @@ public class GraphicsConfigure
     {
         // Every setting comes from PlayerPrefs, and a missing key reads as 0, so each enum's 0
         // value acts as the default.
-        bool FXAA = PlayerPrefs.GetInt(QualityKeyName.FXAA.ToString()) == (int)PlayerPrefsConfigure.MenuOnOff.On ? true : false;
+        bool FXAA = PlayerPrefs.GetInt(QualityKeyName.FXAA.ToString()) == (int)PlayerPrefsConfigure.MenuOnOff.On;
         int ambOcc = PlayerPrefs.GetInt(QualityKeyName.Occlusion.ToString());
         // Bloom is checked against Off instead of On, so any value other than Off turns it on.
-        bool bloom = PlayerPrefs.GetInt(QualityKeyName.Bloom.ToString()) == (int)PlayerPrefsConfigure.MenuOnOff.Off ? false : true;
-        bool motionBlur = PlayerPrefs.GetInt(QualityKeyName.MotionBlur.ToString()) == (int)PlayerPrefsConfigure.MenuOnOff.On ? true : false;
+        bool bloom = PlayerPrefs.GetInt(QualityKeyName.Bloom.ToString()) != (int)PlayerPrefsConfigure.MenuOnOff.Off;
+        bool motionBlur = PlayerPrefs.GetInt(QualityKeyName.MotionBlur.ToString()) == (int)PlayerPrefsConfigure.MenuOnOff.On;
         int volLight = PlayerPrefs.GetInt(QualityKeyName.VolumetricLight.ToString());
         int overallQuality = PlayerPrefs.GetInt(QualityKeyName.Overall.ToString());
         float brightness = PlayerPrefs.GetFloat(GeneralKeyName.Brightness.ToString());
