@@ -152,8 +152,8 @@ public class GraphicsConfigure
                 // BestQuality.
                 switch (overallQuality)
                 {
-                    case (int)GarphicGrandeurQuality.Mid:
-                    case (int)GarphicGrandeurQuality.Low:
+                    case (int)GraphicQuality.Mid:
+                    case (int)GraphicQuality.Low:
                         {
                             beautifyGameObject.quality = BEAUTIFY_QUALITY.BestPerformance;
                             break;
@@ -170,13 +170,13 @@ public class GraphicsConfigure
                 // is none of Low, Mid or High.
                 switch (overallQuality)
                 {
-                    case (int)GarphicGrandeurQuality.Low:
+                    case (int)GraphicQuality.Low:
                         {
                             beautifyGameObject.lensDirt = beautifyGameObject.anamorphicFlares = false;
                             break;
                         }
-                    case (int)GarphicGrandeurQuality.Mid:
-                    case (int)GarphicGrandeurQuality.High:
+                    case (int)GraphicQuality.Mid:
+                    case (int)GraphicQuality.High:
                         {
                             beautifyGameObject.lensDirt = true;
                             beautifyGameObject.anamorphicFlares = false;
@@ -220,14 +220,14 @@ public class GraphicsConfigure
                     // Screen-space reflections end up off at every quality level.
                     switch (overallQuality)
                     {
-                        case (int)GarphicGrandeurQuality.Low:
-                        case (int)GarphicGrandeurQuality.Mid:
+                        case (int)GraphicQuality.Low:
+                        case (int)GraphicQuality.Mid:
                             {
                                 ssr.enabled.value = false;
                                 break;
                             }
 
-                        case (int)GarphicGrandeurQuality.High:
+                        case (int)GraphicQuality.High:
                             {
                                 ssr.enabled.value = false;
                                 break;
@@ -307,18 +307,18 @@ public class GraphicsConfigure
                 // Low and Mid use the Mobile quality; all other values use Standard.
                 switch (overallQuality)
                 {
-                    case (int)GarphicGrandeurQuality.Low:
+                    case (int)GraphicQuality.Low:
                         {
                             amplifyColorFxGameObject.QualityLevel = AmplifyColor.Quality.Mobile;
                             break;
                         }
-                    case (int)GarphicGrandeurQuality.Mid:
+                    case (int)GraphicQuality.Mid:
                         {
                             amplifyColorFxGameObject.QualityLevel = AmplifyColor.Quality.Mobile;
                             break;
                         }
 
-                    case (int)GarphicGrandeurQuality.High:
+                    case (int)GraphicQuality.High:
                         {
                             amplifyColorFxGameObject.QualityLevel = AmplifyColor.Quality.Standard;
                             break;

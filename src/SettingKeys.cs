@@ -43,7 +43,7 @@ public enum VolumetricLightLevel
     Off
 }
 
-public enum GarphicGrandeurQuality
+public enum GraphicQuality
 {
     Low,
     Mid,

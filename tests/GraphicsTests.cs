@@ -54,7 +54,7 @@ public class GraphicsTests : SceneTest
         PlayerPrefs.SetInt(QualityKeyName.Bloom.ToString(), (int)PlayerPrefsConfigure.MenuOnOff.Off);
         PlayerPrefs.SetInt(QualityKeyName.MotionBlur.ToString(), (int)PlayerPrefsConfigure.MenuOnOff.Off);
         PlayerPrefs.SetInt(QualityKeyName.VolumetricLight.ToString(), (int)VolumetricLightLevel.Off);
-        PlayerPrefs.SetInt(QualityKeyName.Overall.ToString(), (int)GarphicGrandeurQuality.High);
+        PlayerPrefs.SetInt(QualityKeyName.Overall.ToString(), (int)GraphicQuality.High);
         PlayerPrefs.SetFloat(GeneralKeyName.Brightness.ToString(), 0.5f);
         var scene = new GameplayScene();
         SetAllEffects(scene, true);
@@ -101,7 +101,7 @@ public class GraphicsTests : SceneTest
         var scene = new GameplayScene();
         Scene.Frame();
         PlayerPrefs.SetInt(QualityKeyName.Occlusion.ToString(), (int)AmbientLevel.Off);
-        PlayerPrefs.SetInt(QualityKeyName.Overall.ToString(), (int)GarphicGrandeurQuality.High);
+        PlayerPrefs.SetInt(QualityKeyName.Overall.ToString(), (int)GraphicQuality.High);
         PlayerPrefs.SetFloat(GeneralKeyName.Brightness.ToString(), 0.3f);
 
         scene.graphics.SetBrightness();
