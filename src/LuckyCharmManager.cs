@@ -94,7 +94,7 @@ public class LuckyCharmManager : MonoBehaviour
 
     void SpawnCharm()
     {
-        RandomSpawnSpawnList();
+        ShuffleSpawnList();
 
         for (int i = 0; i < maxCharmToSpawn; i++)
         {
@@ -121,7 +121,7 @@ public class LuckyCharmManager : MonoBehaviour
         Saver.Save(spawnedData, saveFileName);
     }
 
-    void RandomSpawnSpawnList()
+    void ShuffleSpawnList()
     {
         var tempSpawnPoint_List = new List<Transform>();
 
