@@ -364,7 +364,7 @@ public class LocalizationManager : MonoBehaviour
 
                 deadRoomObject.guideTextScriptableObject = deadRoomGuideText_SC;
 
-                UpdatedSubtitleList(1);
+                UpdateSubtitleList(1);
 
                 UpdateGuideTextList(guideTextList_SC);
 
@@ -385,7 +385,7 @@ public class LocalizationManager : MonoBehaviour
 
                 deadRoomObject.guideTextScriptableObject = deadRoomGuideText_TC;
 
-                UpdatedSubtitleList(2);
+                UpdateSubtitleList(2);
 
                 UpdateGuideTextList(guideTextList_TC);
 
@@ -497,7 +497,7 @@ public class LocalizationManager : MonoBehaviour
     /// 1 selects Simplified and 2 selects Traditional; any other value leaves the current
     /// subtitles.
     /// </summary>
-    private void UpdatedSubtitleList(int language)
+    private void UpdateSubtitleList(int language)
     {
         switch (language)
         {
